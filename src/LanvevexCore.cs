@@ -25,7 +25,7 @@ namespace LANVEVEX
     }
 
     /// <summary>
-    /// Joins the modules to the backend's functions at functionsAddress, such as http://127.0.0.1:5005/.
+    /// Joins the modules to the backend's functions at functionsAddress.
     /// </summary>
     public class LanvevexCore
     {
@@ -56,9 +56,6 @@ namespace LANVEVEX
         }
     }
 
-    /// <summary>
-    /// Posts a payload as JSON to one backend function and reads its JSON answer.
-    /// </summary>
     public class HttpsRequest
     {
         private static readonly HttpClient _httpClient = new HttpClient();
