@@ -32,8 +32,7 @@ namespace LANVEVEX.Modules.Ads
             };
             var function = _lanvevexCore.ReadyMasterFunction.GetHttpsRequest("ads-getAdsToDisplay");
 
-            var result = await function.CallAsync<Dictionary<string, object>, AdsResponseData>(parameters, cancellationToken);
-            return result;
+            return await function.CallAsync<Dictionary<string, object>, AdsResponseData>(parameters, cancellationToken);
         }
 
         /// <summary>
